@@ -553,6 +553,40 @@ namespace LanlaTec
             }
         }
 
+        /// <summary>
+        /// True while a shown row of the call grid holds this number. CallMonitorService asks from
+        /// its timer thread, so the grid is read on the UI thread.
+        /// </summary>
+        public bool IsNumberActiveInGrid(string number)
+        {
+            if (InvokeRequired)
+            {
+                return (bool)Invoke(new Func<string, bool>(IsNumberActiveInGrid), number);
+            }
+            foreach (DataGridViewRow row in dataGridViewContents.Rows)
+            {
+                if (row.Visible && number.Equals(row.Cells["Number"].Value))
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Shows the PBX's host name beside the app name; HostnameBackgroundService calls it from
+        /// a pool thread.
+        /// </summary>
+        public void updateHostName(string hostName)
+        {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new Action<string>(updateHostName), hostName);
+                return;
+            }
+            label1.Text = ConfigureProperties.appName + " - " + hostName;
+        }
+
         private void panel1_Paint_1(object sender, PaintEventArgs e)
         {
             dataGridViewContents.CellClick += dataGridViewContents_CellClick;
@@ -770,7 +804,8 @@ namespace LanlaTec
 
             // Takes the grid width, minus the row header, minus the widths of all visible columns
             // except the last, and gives the rest to the last column as its minimum fill width.
-            // For example, 604 - 41 - 500 = 63.
+            // For example, 604 - 41 - 500 = 63. When the other columns are wider than the grid,
+            // the last keeps the smallest width a column may have, 2.
             int remainingColumnWidth = contactgrid.Width - contactgrid.RowHeadersWidth;
             for (int i = 0; i < contactgrid.ColumnCount - 1; i++)
             {
@@ -781,7 +816,7 @@ namespace LanlaTec
             }
 
             contactgrid.Columns[contactgrid.ColumnCount - 1].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
-            contactgrid.Columns[contactgrid.ColumnCount - 1].MinimumWidth = remainingColumnWidth;
+            contactgrid.Columns[contactgrid.ColumnCount - 1].MinimumWidth = Math.Max(remainingColumnWidth, 2);
         }
 
         /// <summary>
@@ -1933,6 +1968,7 @@ namespace LanlaTec
             panel1.Name = "panel1";
             panel1.Size = new Size(420, 76);
             panel1.TabIndex = 13;
+            panel1.Paint += panel1_Paint_1;
             // 
             // panel6
             // 
@@ -2607,6 +2643,7 @@ namespace LanlaTec
             StartPosition = FormStartPosition.CenterScreen;
             WindowState = FormWindowState.Maximized;
             Load += DashBoard_Load;
+            FormClosing += DashBoard_FormClosing;
             TopPanel.ResumeLayout(false);
             TopPanel.PerformLayout();
             panel17.ResumeLayout(false);
