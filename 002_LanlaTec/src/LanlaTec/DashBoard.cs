@@ -996,6 +996,7 @@ namespace LanlaTec
         /// </summary>
         private void btnDSS_Click(object sender, EventArgs e)
         {
+            contactspanal.Hide();
             dsspanal.Show();
             GenerateButtons(false);
         }
