@@ -78,6 +78,32 @@ namespace LanlaTec.Tests
         }
 
         [Fact]
+        public void TheDurationCountsFromTheLastStateChangeInAnyTimeZone()
+        {
+            string zone = Environment.GetEnvironmentVariable("TZ");
+            DataGridViewRow row = app.Board.dataGridViewContents.Rows[TelephonyApplication.maxCalls - 1];
+            try
+            {
+                Environment.SetEnvironmentVariable("TZ", "Asia/Kolkata");
+                TimeZoneInfo.ClearCachedData();
+                string epoch = (DateTimeOffset.UtcNow.ToUnixTimeSeconds() - 65).ToString();
+                object shown = app.On(() =>
+                {
+                    AppFixture.Invoke(app.Board, "updateDataGridRows", row.Index, "uuid", "555", "CONFIRMED", "Name", epoch, 200);
+                    app.Board.updateDuration();
+                    return row.Cells["Duration"].Value;
+                });
+                Assert.Equal("00:01:05", shown);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TZ", zone);
+                TimeZoneInfo.ClearCachedData();
+                AppFixture.On(app.Board, () => AppFixture.Invoke(app.Board, "updateDataGridRows", row.Index, "uuid", "555", "DISCONNCTD", "Name", "", 200));
+            }
+        }
+
+        [Fact]
         public void TheSelectedCallIsMutedUnmutedAndEnded()
         {
             app.Dial("104");

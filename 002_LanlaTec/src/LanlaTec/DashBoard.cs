@@ -1580,7 +1580,7 @@ namespace LanlaTec
                         if (row.Cells["StateEpoch"].Value != null)
                         {
                             DateTimeOffset dt = DateTimeOffset.FromUnixTimeSeconds(long.Parse(row.Cells["StateEpoch"].Value.ToString()));
-                            TimeSpan span = DateTime.Now - dt.DateTime;
+                            TimeSpan span = DateTimeOffset.Now - dt;
                             row.Cells["Duration"].Value = ChangeSecInTimeFormat((long)span.TotalSeconds);
                         }
                         // A row whose Status was never set makes Value null, and Equals throws.
