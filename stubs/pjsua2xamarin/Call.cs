@@ -1,7 +1,6 @@
 // Stands in for the SIP library's C# binding (pjsua2xamarin): SIP over UDP only, there is no audio.
 // An outgoing call: INVITE with a minimal SDP offer, CANCEL or BYE to hang up, BYE from the peer.
 using System;
-using System.Linq;
 using System.Net;
 
 namespace pjsua2xamarin.pjsua2
@@ -13,8 +12,7 @@ namespace pjsua2xamarin.pjsua2
         private readonly Account account;
         private readonly Notifier events = new Notifier();
         private readonly AudioMedia audio = new AudioMedia();
-        private int id;
-        private string callId, remoteUri, localFrom, remoteTo, remoteTarget;
+        private string callId, localFrom, remoteTo, remoteTarget;
         private int cseq;
         private SipMessage invite, ack;
         private IPEndPoint inviteDst;
@@ -23,12 +21,10 @@ namespace pjsua2xamarin.pjsua2
         // What getInfo shows: updated as each onCallState is delivered.
         private pjsip_inv_state shownState;
         private pjsip_status_code shownCode;
-        private string shownReason = "";
 
         public Call(Account acc, int callId = -1)
         {
             account = acc;
-            id = callId;
         }
 
         /// <summary>Sends the INVITE; the state becomes CALLING.</summary>
@@ -41,17 +37,8 @@ namespace pjsua2xamarin.pjsua2
                 {
                     throw new InvalidOperationException("this call was already made");
                 }
-                if (id < 0)
-                {
-                    id = 0;
-                    while (SipStack.Calls.Values.Any(c => c.id == id))
-                    {
-                        id++;
-                    }
-                }
                 inviteDst = Sip.EndPointOf(dstUri);
                 callId = Sip.NewId(24);
-                remoteUri = dstUri;
                 localFrom = "<" + account.IdUri + ">;tag=" + Sip.NewId(8);
                 remoteTo = "<" + dstUri + ">";
                 invite = SipStack.NewRequest("INVITE", dstUri, inviteDst, localFrom, remoteTo, callId, ++cseq)
@@ -59,8 +46,8 @@ namespace pjsua2xamarin.pjsua2
                     .Add("Content-Type", "application/sdp");
                 invite.Body = Sdp(SipStack.LocalHostPort(inviteDst).Split(':')[0]);
                 SipStack.Calls[callId] = this;
-                SetState(pjsip_inv_state.PJSIP_INV_STATE_CALLING, 0, "");
-                SipStack.StartTransaction(invite, inviteDst, OnInviteResponse, () => Disconnect(408, "Request Timeout"));
+                SetState(pjsip_inv_state.PJSIP_INV_STATE_CALLING, 0);
+                SipStack.StartTransaction(invite, inviteDst, OnInviteResponse, () => Disconnect(408));
             }
             events.Drain();
         }
@@ -101,13 +88,10 @@ namespace pjsua2xamarin.pjsua2
             {
                 return new CallInfo
                 {
-                    id = id,
                     callIdString = callId ?? "",
                     state = shownState,
                     stateText = stateTexts[(int)shownState],
                     lastStatusCode = shownCode,
-                    lastReason = shownReason,
-                    remoteUri = remoteUri ?? "",
                 };
             }
         }
@@ -132,7 +116,7 @@ namespace pjsua2xamarin.pjsua2
             SipStack.Respond(request, 200, "OK");
             lock (SipStack.Lock)
             {
-                SetState(pjsip_inv_state.PJSIP_INV_STATE_DISCONNECTED, 200, "OK");
+                SetState(pjsip_inv_state.PJSIP_INV_STATE_DISCONNECTED, 200);
             }
             events.Drain();
         }
@@ -146,12 +130,12 @@ namespace pjsua2xamarin.pjsua2
                 {
                     if (code > 100 && !answered)
                     {
-                        SetState(pjsip_inv_state.PJSIP_INV_STATE_EARLY, code, response.Reason);
+                        SetState(pjsip_inv_state.PJSIP_INV_STATE_EARLY, code);
                     }
                 }
                 else if (code >= 300)
                 {
-                    SetState(pjsip_inv_state.PJSIP_INV_STATE_DISCONNECTED, code, response.Reason); // the transaction ACKs it
+                    SetState(pjsip_inv_state.PJSIP_INV_STATE_DISCONNECTED, code); // the transaction ACKs it
                 }
                 else if (ack != null)
                 {
@@ -166,8 +150,8 @@ namespace pjsua2xamarin.pjsua2
                     IPEndPoint dst = Sip.EndPointOf(remoteTarget);
                     ack = SipStack.NewRequest("ACK", remoteTarget, dst, localFrom, remoteTo, callId, invite.CSeqNumber);
                     SipStack.Send(ack, dst);
-                    SetState(pjsip_inv_state.PJSIP_INV_STATE_CONNECTING, code, response.Reason);
-                    SetState(pjsip_inv_state.PJSIP_INV_STATE_CONFIRMED, code, response.Reason);
+                    SetState(pjsip_inv_state.PJSIP_INV_STATE_CONNECTING, code);
+                    SetState(pjsip_inv_state.PJSIP_INV_STATE_CONFIRMED, code);
                     if (canceled)
                     {
                         SendBye(); // answered while our CANCEL was on its way
@@ -183,10 +167,10 @@ namespace pjsua2xamarin.pjsua2
             byeSent = true;
             IPEndPoint dst = Sip.EndPointOf(remoteTarget);
             SipMessage bye = SipStack.NewRequest("BYE", remoteTarget, dst, localFrom, remoteTo, callId, ++cseq);
-            SipStack.StartTransaction(bye, dst, response => Disconnect(response.Status, response.Reason), () => Disconnect(408, "Request Timeout"));
+            SipStack.StartTransaction(bye, dst, response => Disconnect(response.Status), () => Disconnect(408));
         }
 
-        private void Disconnect(int code, string reason)
+        private void Disconnect(int code)
         {
             if (code < 200)
             {
@@ -194,13 +178,13 @@ namespace pjsua2xamarin.pjsua2
             }
             lock (SipStack.Lock)
             {
-                SetState(pjsip_inv_state.PJSIP_INV_STATE_DISCONNECTED, code, reason);
+                SetState(pjsip_inv_state.PJSIP_INV_STATE_DISCONNECTED, code);
             }
             events.Drain();
         }
 
         // With the stack lock held: moves to a state and queues its onCallState. Nothing follows DISCONNCTD.
-        private void SetState(pjsip_inv_state next, int code, string reason)
+        private void SetState(pjsip_inv_state next, int code)
         {
             if (state == pjsip_inv_state.PJSIP_INV_STATE_DISCONNECTED)
             {
@@ -211,7 +195,7 @@ namespace pjsua2xamarin.pjsua2
             {
                 SipStack.Calls.Remove(callId);
             }
-            events.Post(() => { shownState = next; shownCode = (pjsip_status_code)code; shownReason = reason; },
+            events.Post(() => { shownState = next; shownCode = (pjsip_status_code)code; },
                         () => onCallState(new OnCallStateParam()));
         }
 

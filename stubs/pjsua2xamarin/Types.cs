@@ -81,13 +81,10 @@ namespace pjsua2xamarin.pjsua2
 
     public class CallInfo : IDisposable
     {
-        public int id;
         public string callIdString;
         public pjsip_inv_state state;
         public string stateText;
         public pjsip_status_code lastStatusCode;
-        public string lastReason;
-        public string remoteUri;
 
         public void Dispose() { }
     }
@@ -95,11 +92,9 @@ namespace pjsua2xamarin.pjsua2
     /// <summary>The call's audio port. There is no audio: it only keeps the adjusted levels.</summary>
     public class AudioMedia
     {
-        private float rxLevel = 1.0f, txLevel = 1.0f;
+        private float txLevel = 1.0f;
 
-        public void adjustRxLevel(float level) { rxLevel = level; }
         public void adjustTxLevel(float level) { txLevel = level; }
-        public uint getRxLevel() { return (uint)(rxLevel * 255); }
         public uint getTxLevel() { return (uint)(txLevel * 255); }
     }
 
