@@ -163,11 +163,20 @@ namespace LanlaTec.Tests
         }
 
         /// <summary>
+        /// Opens the contacts view and lets its table be built, as the panel's paint does.
+        /// </summary>
+        public void ShowContacts()
+        {
+            Click("Contactsall");
+            On(Board, () => Field<Panel>(Board, "panel8").Update());
+        }
+
+        /// <summary>
         /// Opens the contacts view and sets one cell of a contact's row, as a user ticks or picks it.
         /// </summary>
         public void SetContactCell(string contact, string column, object value)
         {
-            Click("Contactsall");
+            ShowContacts();
             DataGridView grid = Board.contactgrid;
             WaitFor(() => grid.Rows.Cast<DataGridViewRow>().Any(r => contact.Equals(r.Cells["Contact"].Value)), "contact " + contact + " in the table");
             On(Board, () =>

@@ -3,6 +3,7 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using LanlaTec.Model;
 using Newtonsoft.Json;
@@ -48,7 +49,7 @@ namespace LanlaTec.Tests
         [Fact]
         public void ContactsShowThePbxDirectoryAndTheSearchFiltersThem()
         {
-            app.Click("Contactsall");
+            app.ShowContacts();
             app.WaitFor(() => Contacts() != null && Contacts().Rows.Count >= 7, "the contacts");
             Assert.True(app.On(() => AppFixture.Field<Panel>(app.Board, "contactspanal").Visible));
             DataRow fire = Contacts().Rows.Cast<DataRow>().Single(r => (string)r["Contact"] == "102");
@@ -66,6 +67,10 @@ namespace LanlaTec.Tests
                 Assert.Equal(new[] { "102" }, app.On(() => Contacts().DefaultView.Cast<DataRowView>().Where(r => r["Contact"] is string).Select(r => r["Contact"].ToString()).ToArray()));
                 AppFixture.On(app.Board, () => search.Text = "10");
                 Assert.Equal(7, app.On(() => Contacts().DefaultView.Cast<DataRowView>().Count(r => r["Contact"].ToString().StartsWith("10"))));
+
+                app.Click("btnCross");
+                Assert.Equal("", app.On(() => search.Text));
+                Assert.Equal(app.On(() => Contacts().Rows.Count), app.On(() => Contacts().DefaultView.Count));
             }
             finally
             {
@@ -77,7 +82,7 @@ namespace LanlaTec.Tests
         public void TheSearchTakesQuotesAndWildcardsLiterally()
         {
             Assert.Equal("a''b[*][%][[][]]", AppFixture.Invoke(app.Board, "EscapeLikeValue", "a'b*%[]"));
-            app.Click("Contactsall");
+            app.ShowContacts();
             app.WaitFor(() => Contacts() != null, "the contacts");
             TextBox search = AppFixture.Field<TextBox>(app.Board, "textBox2");
             try
@@ -108,6 +113,36 @@ namespace LanlaTec.Tests
             Assert.True(saved.hideDss);
             Assert.Equal("Radio Room", saved.Name);
             Assert.True(app.On(() => app.Board.cachedBuddy.Single(b => b.Contact == "106").DTMF));
+        }
+
+        /// <summary>
+        /// As at a start: the contacts view was built before the registration, and the settings
+        /// that an earlier session saved are read when the registration succeeds.
+        /// </summary>
+        [Fact]
+        public void TheContactsViewShowsTheSettingsReadAtRegistration()
+        {
+            List<BuddyDssInfo> saved = File.Exists(Path.Combine(app.WorkFolder, "dss.json")) ? SavedDss() : new List<BuddyDssInfo>();
+            saved.RemoveAll(b => b.Contact == "103" || b.Contact == "104");
+            saved.Add(new BuddyDssInfo { Contact = "103", Name = "Ambulance", DSSGroup = "Rescue team", ExtensionType = "Phone" });
+            saved.Add(new BuddyDssInfo { Contact = "104", Name = "Police Desk", hideDss = true, ExtensionType = "Phone" });
+            saved.Add(new BuddyDssInfo { Contact = "Rescue team", Name = "Rescue team", ExtensionType = "Group" });
+            File.WriteAllText(Path.Combine(app.WorkFolder, "dss.json"), JsonConvert.SerializeObject(saved));
+            File.WriteAllText(Path.Combine(app.WorkFolder, "dss-group.json"), "[{\"Group\":\"Rescue team\"}]");
+            app.ShowContacts();
+            AppFixture.On(app.Board, () => typeof(DashBoard).GetField("dssLoaded", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(app.Board, false));
+
+            TelephonyApplication.ForcceRegistration();
+            app.WaitFor(() => app.Board.dSSGroups.Any(g => g.Group == "Rescue team"), "the settings read at registration");
+            app.ShowContacts();
+            app.WaitFor(() => Contacts().Rows.Cast<DataRow>().Any(r => (string)r["Contact"] == "Rescue team"), "the group's row");
+            DataRow[] rows = app.On(() => Contacts().Rows.Cast<DataRow>().ToArray());
+            DataRow ambulance = rows.Single(r => (string)r["Contact"] == "103");
+            Assert.True((bool)ambulance["DSS"]);
+            Assert.Equal("Ambulance", ambulance["Name"]);
+            Assert.Equal("Rescue team", ambulance["DSS Group"]);
+            Assert.False((bool)rows.Single(r => (string)r["Contact"] == "104")["DSS"]);
+            Assert.True((bool)rows.Single(r => (string)r["Contact"] == "Rescue team")["DSS"]);
         }
 
         [Fact]

@@ -424,6 +424,7 @@ namespace LanlaTec
         {
             dsspanal.Hide();
             contactspanal.Show();
+            panel8.Invalidate();
         }
         private void DynamicButton_Click(object sender, EventArgs e)
         {
@@ -1219,7 +1220,7 @@ namespace LanlaTec
 
         private void btnCross_Click(object sender, EventArgs e)
         {
-
+            textBox2.Text = "";
         }
 
         /// <summary>
