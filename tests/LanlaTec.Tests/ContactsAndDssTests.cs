@@ -65,6 +65,14 @@ namespace LanlaTec.Tests
                 Assert.Equal(new[] { "101" }, app.On(() => Contacts().DefaultView.Cast<DataRowView>().Where(r => r["Contact"] is string).Select(r => r["Contact"].ToString()).ToArray()));
                 AppFixture.On(app.Board, () => search.Text = "Fire Desk");
                 Assert.Equal(new[] { "102" }, app.On(() => Contacts().DefaultView.Cast<DataRowView>().Where(r => r["Contact"] is string).Select(r => r["Contact"].ToString()).ToArray()));
+                // Going to the DSS view and back repaints the contacts view: the filter holds, and
+                // the last row is that contact, not a blank row for a new one.
+                app.Click("btnDSS");
+                app.ShowContacts();
+                Assert.Equal(new[] { "102" }, app.On(() => Contacts().DefaultView.Cast<DataRowView>().Where(r => r["Contact"] is string).Select(r => r["Contact"].ToString()).ToArray()));
+                DataGridView grid = app.Board.contactgrid;
+                AppFixture.On(app.Board, () => AppFixture.Invoke(app.Board, "Contactgrid_CellClick", grid, new DataGridViewCellEventArgs(2, grid.Rows.Count - 1)));
+                Assert.Contains(SavedDss(), b => b.Contact == "102");
                 AppFixture.On(app.Board, () => search.Text = "10");
                 Assert.Equal(7, app.On(() => Contacts().DefaultView.Cast<DataRowView>().Count(r => r["Contact"].ToString().StartsWith("10"))));
 

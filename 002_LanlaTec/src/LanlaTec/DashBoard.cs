@@ -375,6 +375,8 @@ namespace LanlaTec
                 log.Error("Error while reading DSS, unkonw error", ex);
             }
 
+            // The contacts view's next paint builds its table again with these settings.
+            contactgrid.DataSource = null;
             dsspanal.Show();
             // isInit = true skips rewriting the files that were just read and starts BLF polling.
             GenerateButtons(true);
@@ -770,16 +772,21 @@ namespace LanlaTec
             }
          
 
-            // Event handlers are attached each time this runs, so each extra call adds another
-            // handler for the same events.
+            // Each handler is detached before it is attached, so a rebuild leaves one of each.
             contactgrid.DataSource = dataTable;
 
+            contactgrid.CellClick -= Contactgrid_CellClick;
             contactgrid.CellClick += Contactgrid_CellClick;
+            contactgrid.CurrentCellDirtyStateChanged -= Contactgrid_CurrentCellDirtyStateChanged;
             contactgrid.CurrentCellDirtyStateChanged += Contactgrid_CurrentCellDirtyStateChanged;
+            contactgrid.CellValueChanged -= Contactgrid_CellValueChanged;
             contactgrid.CellValueChanged += Contactgrid_CellValueChanged;
+            contactgrid.DataError -= Contactgrid_DataError;
             contactgrid.DataError += Contactgrid_DataError;
+            contactgrid.CellPainting -= Contactgrid_CellPainting;
             contactgrid.CellPainting += Contactgrid_CellPainting;
 
+            contactgrid.AllowUserToAddRows = false;
             contactgrid.Columns["Contact"].ReadOnly = true;
             contactgrid.Columns["Department"].ReadOnly = true;
             contactgrid.Columns[" "].ReadOnly = true;
@@ -1038,7 +1045,7 @@ namespace LanlaTec
                 catch (Exception ex)
                 {
                     // Handle any other unexpected errors
-                    Console.WriteLine("An unexpected error occurred: ", ex);
+                    log.Error("Error while writing dss ", ex);
                 }
             }
 
@@ -1243,7 +1250,10 @@ namespace LanlaTec
             contactgrid.BackgroundColor = Color.White;
             contactgrid.Dock = DockStyle.Fill;
             panel8.Controls.Add(contactgrid);
-            CreateTable();
+            if (contactgrid.DataSource == null)
+            {
+                CreateTable();
+            }
         }
 
         /// <summary>
@@ -1694,8 +1704,8 @@ namespace LanlaTec
         }
 
         /// <summary>
-        /// A new menu is created on each click. The handler is attached to the whole strip, so a
-        /// click anywhere on it triggers the resync.
+        /// A new menu is created on each click and disposed once it has closed. The handler is
+        /// attached to the whole strip, so a click anywhere on it triggers the resync.
         /// </summary>
         private void button2_Click(object sender, EventArgs e)
         {
@@ -1705,6 +1715,7 @@ namespace LanlaTec
             };
             contextMenuStrip1.Show(button2, new Point(0, button2.Height));
             contextMenuStrip1.Click += ContextMenuStrip1_Click;
+            contextMenuStrip1.Closed += (s, a) => BeginInvoke(new Action(contextMenuStrip1.Dispose));
         }
 
         private void ContextMenuStrip1_Click(object sender, EventArgs e)
