@@ -1,7 +1,9 @@
 using System;
 using System.IO;
 using System.Net;
+using System.Net.Security;
 using System.Net.Sockets;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Threading;
 using Xunit;
@@ -29,10 +31,11 @@ namespace LanlaTec.Tests
 
         /// <summary>
         /// Serves each request on address:port with the answer for its method, path and
-        /// Authorization header. A plain TCP server, because Mono's HttpListener refuses the body-less
-        /// POST that WebApi sends for a token refresh (411).
+        /// Authorization header, over TLS with this certificate when one is given. A plain TCP server,
+        /// because Mono's HttpListener refuses the body-less POST that WebApi sends for a token
+        /// refresh (411).
         /// </summary>
-        private static TcpListener Serve(string address, int port, Func<Request, Tuple<int, string>> answer)
+        private static TcpListener Serve(string address, int port, Func<Request, Tuple<int, string>> answer, X509Certificate2 certificate = null)
         {
             var listener = new TcpListener(IPAddress.Parse(address), port);
             listener.Start();
@@ -43,8 +46,9 @@ namespace LanlaTec.Tests
                     while (true)
                     {
                         using (TcpClient client = listener.AcceptTcpClient())
-                        using (NetworkStream stream = client.GetStream())
+                        using (Stream stream = certificate == null ? (Stream)client.GetStream() : new SslStream(client.GetStream()))
                         {
+                            (stream as SslStream)?.AuthenticateAsServer(certificate);
                             var reader = new StreamReader(stream, Encoding.ASCII);
                             string[] first = reader.ReadLine().Split(' ');
                             var request = new Request { Method = first[0], Path = first[1] };
@@ -99,11 +103,17 @@ namespace LanlaTec.Tests
             }
         }
 
+        /// <summary>
+        /// The token service answers only over TLS, with a certificate that this test alone trusts.
+        /// </summary>
         [Fact]
-        public void AnExpiredTokenIsRefreshedAndTheRequestRetried()
+        public void AnExpiredTokenIsRefreshedOverTlsAndTheRequestRetried()
         {
             string active = ConfigureProperties.activeRegistrarIp;
-            TcpListener nms = Serve("127.0.0.3", 80, Nms);
+            var certificate = new X509Certificate2(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "nms.pfx"), "");
+            TcpListener nms = Serve("127.0.0.3", 80, request => request.Path == "/nms/alerts" ? Nms(request) : Tuple.Create(404, ""));
+            TcpListener tokens = Serve("127.0.0.3", 443, Nms, certificate);
+            ServicePointManager.ServerCertificateValidationCallback = (sender, cert, chain, errors) => cert.GetCertHashString() == certificate.Thumbprint;
             try
             {
                 ConfigureProperties.activeRegistrarIp = "127.0.0.3";
@@ -116,8 +126,10 @@ namespace LanlaTec.Tests
             }
             finally
             {
+                ServicePointManager.ServerCertificateValidationCallback = null;
                 ConfigureProperties.activeRegistrarIp = active;
                 nms.Stop();
+                tokens.Stop();
             }
         }
 

@@ -48,6 +48,7 @@ namespace LanlaTec
                             Names = matching?.Select(x => x.ipAddress).ToList() ?? new List<string>()
                         };
 
+                        nmsApiDownLogged = false;
                         return alertSummary;
                     }
 
@@ -74,6 +75,7 @@ namespace LanlaTec
                                     SeverityCount = matching?.Count ?? 0,
                                     Names = matching?.Select(x => x.ipAddress).ToList() ?? new List<string>()
                                 };
+                                nmsApiDownLogged = false;
                                 return alertSummary;
                             }
                             else
@@ -198,6 +200,7 @@ namespace LanlaTec
                     {
                         var content = await responseData.Content.ReadAsStringAsync();
                         PhoneExtensionDTO phoneExtensionDTO = JsonConvert.DeserializeObject<PhoneExtensionDTO>(content);
+                        isDeviceIPApiDownLogged = false;
                         return phoneExtensionDTO?.remoteIpAddress;
                     }
                     else
@@ -241,7 +244,7 @@ namespace LanlaTec
                 return;
             }
 
-            var url = "http://" + server.Trim() + "/services/api/v2/user/refreshToken";
+            var url = "https://" + server.Trim() + "/services/api/v2/user/refreshToken";
             if (!urls.Any(u => string.Equals(u, url, StringComparison.OrdinalIgnoreCase)))
             {
                 urls.Add(url);
