@@ -37,13 +37,13 @@ namespace LanlaTec
         }
 
         /// <summary>
-        /// Read once when the singleton is built; later changes to dailinglist are not seen. An
-        /// empty list yields one empty entry, and duplicates are dialed independently but share one
-        /// throttle key.
+        /// Read once when the singleton is built; later changes to dailinglist are not seen. Empty
+        /// entries are dropped, and duplicates are dialed independently but share one throttle key.
         /// </summary>
         private List<string> requiredNumbers = ConfigureProperties.dailinglist
             .Split(',')
             .Select(x => x.Trim()) // removes spaces
+            .Where(x => x != "")
             .ToList();
         private Dictionary<string, DateTime> lastCallAttempt = new Dictionary<string, DateTime>();
         private CallMonitorService(DashBoard dashboard)

@@ -315,6 +315,7 @@ namespace LanlaTec
                 catch
                 {
                 }
+                return string.Empty;
             }
 
             // A bare JSON string such as "pbx1" is unquoted; escapes inside it are not decoded.

@@ -243,10 +243,17 @@ namespace LanlaTec
 
             using (Ping ping = new Ping())
             {
-                // Send can throw for an unresolvable host; the caller catches this and reports the
-                // network as down.
-                PingReply reply = ping.Send(host, timeoutMs);
-                return reply != null && reply.Status == IPStatus.Success;
+                // Send throws for an unresolvable host (PingException, under Mono SocketException),
+                // which counts as no answer, so the caller still tries the other registrar.
+                try
+                {
+                    PingReply reply = ping.Send(host, timeoutMs);
+                    return reply != null && reply.Status == IPStatus.Success;
+                }
+                catch (Exception ex) when (ex is PingException || ex is System.Net.Sockets.SocketException)
+                {
+                    return false;
+                }
             }
         }
 
