@@ -35,7 +35,7 @@ namespace LanlaTec
         private static ConcurrentQueue<Action> uiTaskQueue = new ConcurrentQueue<Action>();
         private static volatile bool running = true;
         public static ActiveCall dashboardCalls;
-        private static int activeCallColumnHeight = 25;
+        private static int activeCallRowPadding = 25;
         private static int activeCallFontHeight = 15;
         public DataGridView dataGridViewContents = new DataGridView();
         public DataGridView contactgrid = new DataGridView();
@@ -52,7 +52,7 @@ namespace LanlaTec
         private int speakerColumnIndex = -1;
         private int arrowColumnIndex = -1;
         private int towerColumnIndex = -1;
-        private int i = 1;
+        private int dssColumn = 1;
         private int locations = 190;
         private int yaxis = 20;
         private static Thread sipInterfaceThread;
@@ -1016,7 +1016,7 @@ namespace LanlaTec
 
         /// <summary>
         /// Lays out speed-dial buttons left to right and wraps to a new row when the next one would
-        /// not fit. The fields i (1-based column) and yaxis keep their values between calls, so
+        /// not fit. The fields dssColumn (1-based) and yaxis keep their values between calls, so
         /// later calls continue after the last button placed.
         /// </summary>
         private void GenerateButtons(bool isInit)
@@ -1078,14 +1078,14 @@ namespace LanlaTec
                 if (!listBuddy.Contains(data.Contact) && !data.hideDss)
                 {
                     // Check if there's enough space in the current row
-                    if ((width + gap) * i >= scrollPanel.Width)
+                    if ((width + gap) * dssColumn >= scrollPanel.Width)
                     {
                         // Move to the next row
                         yaxis += height + 10;
-                        i = 1; // Reset the position index
+                        dssColumn = 1; // Reset the position index
                     }
 
-                    int locationx = (width + gap) * (i - 1);
+                    int locationx = (width + gap) * (dssColumn - 1);
 
                     DSS btn = new DSS();
                     // Entries saved without an ExtensionType are treated as phones. A phone's type
@@ -1113,7 +1113,7 @@ namespace LanlaTec
                     listBuddy.Add(data.Contact);
                     TelephonyApplication.activeBuddy.Add(addBuddyInfo(data.Contact, btn.DSSType, data.Name, btn));
 
-                    ++i;
+                    ++dssColumn;
                 }
             }
             // This buddy string is the list that GetBLFStatus posts. It is captured here, so it
@@ -1241,7 +1241,7 @@ namespace LanlaTec
             if (TelephonyApplication.registrationSuccessUpdate.GetDurationSinceLastEpoch() > 30)
             {
                 log.Info("Sending for force registration");
-                TelephonyApplication.ForcceRegistration();
+                TelephonyApplication.ForceRegistration();
             }
         }
 
@@ -1484,7 +1484,7 @@ namespace LanlaTec
             dataGridViewContents.Rows[_channelId].DefaultCellStyle.Font = rowFont;
             // The row height is the font height plus 25 px padding. For example, a font height of
             // about 27 gives 52 px rows.
-            dataGridViewContents.Rows[_channelId].Height = (int)rowFont.GetHeight() + activeCallColumnHeight;
+            dataGridViewContents.Rows[_channelId].Height = (int)rowFont.GetHeight() + activeCallRowPadding;
         }
 
         /// <summary>
@@ -1619,7 +1619,7 @@ namespace LanlaTec
         /// Hours are not capped, so 360000 gives 100:00:00. Negative input is not padded as
         /// expected.
         /// </summary>
-        private String ChangeSecInTimeFormat(long Secnds)
+        private String ChangeSecInTimeFormat(long seconds)
         {
             try
             {
@@ -1629,7 +1629,7 @@ namespace LanlaTec
                 long quotient = 0;
 
                 //to get the hour
-                quotient = Secnds / 3600;
+                quotient = seconds / 3600;
                 if (quotient < 10)
                     hh = "0" + quotient;
                 else
@@ -1637,10 +1637,10 @@ namespace LanlaTec
 
                 //to reset second according to the hour eg If second is 3650 then 3600 second will be reduced
                 if (quotient > 0)
-                    Secnds = Secnds - (3600 * quotient);
+                    seconds = seconds - (3600 * quotient);
 
                 //to get the minutes
-                quotient = Secnds / 60;
+                quotient = seconds / 60;
                 if (quotient < 10)
                     mm = "0" + quotient;
                 else
@@ -1648,10 +1648,10 @@ namespace LanlaTec
 
                 //to reset second according to the minutes eg If second is 200 then 120 second will be reduced
                 if (quotient > 0)
-                    Secnds = Secnds - (60 * quotient);
+                    seconds = seconds - (60 * quotient);
 
                 //to get the seconds the remaining count
-                quotient = Secnds;
+                quotient = seconds;
                 if (quotient < 10)
                     ss = "0" + quotient;
                 else

@@ -85,7 +85,7 @@ namespace LanlaTec
         {
             while (_running)
             {
-                bool currentStatus = CheckNetworkAvailabilityWithPingAlso();
+                bool currentStatus = CheckNetworkAvailabilityWithPing();
 
                 // Subscribers hear only transitions, not each check.
                 if (currentStatus != IsNetworkUp)
@@ -174,9 +174,9 @@ namespace LanlaTec
         }
 
         /// <summary>
-        /// Despite its name, only the ping path is used; the adapter check is not consulted.
+        /// Only the ping path is used; the adapter check is not consulted.
         /// </summary>
-        private bool CheckNetworkAvailabilityWithPingAlso()
+        private bool CheckNetworkAvailabilityWithPing()
         {
             bool isActive = IsInternetReachable(2000);
             return isActive;

@@ -148,7 +148,7 @@ namespace LanlaTec
             ep.hangupAllCalls();
         }
 
-        public static void ForcceRegistration()
+        public static void ForceRegistration()
         {
             acc.setRegistration(true);
         }

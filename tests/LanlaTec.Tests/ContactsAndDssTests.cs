@@ -140,7 +140,7 @@ namespace LanlaTec.Tests
             app.ShowContacts();
             AppFixture.On(app.Board, () => typeof(DashBoard).GetField("dssLoaded", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(app.Board, false));
 
-            TelephonyApplication.ForcceRegistration();
+            TelephonyApplication.ForceRegistration();
             app.WaitFor(() => app.Board.dSSGroups.Any(g => g.Group == "Rescue team"), "the settings read at registration");
             app.ShowContacts();
             app.WaitFor(() => Contacts().Rows.Cast<DataRow>().Any(r => (string)r["Contact"] == "Rescue team"), "the group's row");

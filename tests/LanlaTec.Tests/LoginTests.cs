@@ -65,7 +65,7 @@ namespace LanlaTec.Tests
             try
             {
                 app.EditDirectory(text => text.Replace("\"100pass\"", "\"changed\""));
-                TelephonyApplication.ForcceRegistration();
+                TelephonyApplication.ForceRegistration();
                 app.WaitFor(() => LabelColor() == Color.Red, "red labels");
                 Assert.True(app.Logged("Registration Status : PJSIP_SC_FORBIDDEN"));
             }
@@ -73,7 +73,7 @@ namespace LanlaTec.Tests
             {
                 app.EditDirectory();
             }
-            TelephonyApplication.ForcceRegistration();
+            TelephonyApplication.ForceRegistration();
             app.WaitFor(() => LabelColor() == Green, "green labels again");
         }
 
