@@ -41,7 +41,7 @@ namespace LanlaTec
         public DataGridView contactgrid = new DataGridView();
         List<ContactInfo> contactList = new List<ContactInfo>();
         public List<BuddyDssInfo> cachedBuddy = new List<BuddyDssInfo>();
-        public List<LanlaTec.Model.DSSGroup> dSSGroups = new List<LanlaTec.Model.DSSGroup>();
+        public List<DSSGroup> dSSGroups = new List<DSSGroup>();
         public List<string> listBuddy = new List<string>();
         private readonly object _callListLock = new object();
         private bool dssLoaded;
@@ -235,12 +235,7 @@ namespace LanlaTec
         }
         private void InitializeDataGridView()
         {
-            var cellFont = new System.Drawing.Font("Nirmala UI", 10, FontStyle.Bold);
-            dataGridViewContents.Font = cellFont;
-
-            //configbutton
-            var configFont = new System.Drawing.Font("Nirmala UI", 10, FontStyle.Bold);
-            dataGridViewContents.Font = configFont;
+            dataGridViewContents.Font = new System.Drawing.Font("Nirmala UI", 10, FontStyle.Bold);
 
             dataGridViewContents.Dock = DockStyle.Fill;
             dataGridViewContents.ColumnCount = 5;
@@ -352,7 +347,7 @@ namespace LanlaTec
                 if (File.Exists("dss-group.json"))
                 {
                     string json = File.ReadAllText("dss-group.json");
-                    dSSGroups = JsonConvert.DeserializeObject<List<LanlaTec.Model.DSSGroup>>(json);
+                    dSSGroups = JsonConvert.DeserializeObject<List<DSSGroup>>(json);
                 }
                 else
                 {
@@ -746,7 +741,7 @@ namespace LanlaTec
                 dataTable.Rows.Add(row1);
             }
 
-            foreach(LanlaTec.Model.DSSGroup group in dSSGroups)
+            foreach(DSSGroup group in dSSGroups)
             {
                 // Find matching cached data row
                 BuddyDssInfo foundData = null;
@@ -1081,7 +1076,7 @@ namespace LanlaTec
                     if ((width + gap) * dssColumn >= scrollPanel.Width)
                     {
                         // Move to the next row
-                        yaxis += height + 10;
+                        yaxis += height + gap;
                         dssColumn = 1; // Reset the position index
                     }
 
@@ -1204,9 +1199,7 @@ namespace LanlaTec
             {
                 label1.ForeColor = Color.Red;
                 label2.ForeColor = Color.Red;
-                SoundPlayer player;
-                player = new SoundPlayer(ConfigureProperties.TONES_REGISTRATION_FAILURE);
-                player.Play();
+                new SoundPlayer(ConfigureProperties.TONES_REGISTRATION_FAILURE).Play();
             }
         }
 
@@ -1374,7 +1367,7 @@ namespace LanlaTec
                     String uuid = (string)dataGridViewContents.CurrentRow.Tag;
                     if (uuid != null)
                     {
-                        TelephonyApplication.RequestMute((String)uuid);
+                        TelephonyApplication.RequestMute(uuid);
                     }
                 }
             }
@@ -1393,7 +1386,7 @@ namespace LanlaTec
                     String uuid = (string)dataGridViewContents.CurrentRow.Tag;
                     if (uuid != null)
                     {
-                        TelephonyApplication.RequestUnmute((String)uuid);
+                        TelephonyApplication.RequestUnmute(uuid);
                     }
                 }
             }
@@ -1557,8 +1550,7 @@ namespace LanlaTec
         {
             using (var reader = new AudioFileReader(soundFilePath))
             {
-                var duration = reader.TotalTime;
-                return (int)duration.TotalMilliseconds;
+                return (int)reader.TotalTime.TotalMilliseconds;
             }
         }
 
@@ -1834,7 +1826,7 @@ namespace LanlaTec
             textBox1 = new TextBox();
             TopPanel.SuspendLayout();
             panel17.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)pictureBox1).BeginInit();
+            ((ISupportInitialize)pictureBox1).BeginInit();
             panel2.SuspendLayout();
             panel3.SuspendLayout();
             panel5.SuspendLayout();
@@ -2661,7 +2653,7 @@ namespace LanlaTec
             TopPanel.PerformLayout();
             panel17.ResumeLayout(false);
             panel17.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)pictureBox1).EndInit();
+            ((ISupportInitialize)pictureBox1).EndInit();
             panel2.ResumeLayout(false);
             panel3.ResumeLayout(false);
             panel5.ResumeLayout(false);

@@ -178,8 +178,7 @@ namespace LanlaTec
         /// </summary>
         private bool CheckNetworkAvailabilityWithPing()
         {
-            bool isActive = IsInternetReachable(2000);
-            return isActive;
+            return IsInternetReachable(2000);
         }
 
         private bool IsInternetReachable(int timeoutMs = 2000)

@@ -16,7 +16,7 @@ namespace LanlaTec
 {
     class WebApi
     {
-        private static readonly log4net.ILog log = log4net.LogManager.GetLogger(typeof(LanlaTec.WebApi));
+        private static readonly ILog log = LogManager.GetLogger(typeof(WebApi));
 
         private static readonly SemaphoreSlim _tokenRefreshLock = new SemaphoreSlim(1, 1);
 
