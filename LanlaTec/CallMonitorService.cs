@@ -11,7 +11,7 @@ namespace LanlaTec
 {
     class CallMonitorService
     {
-        // 🔹 Thread-safe Singleton instance
+        // Thread-safe singleton instance
         private static CallMonitorService _instance;
         private static readonly object _lock = new object();
 
@@ -67,7 +67,7 @@ namespace LanlaTec
             monitorTimer?.Dispose();
         }
 
-        // 🔹 called every second
+        // Called every second
         private void MonitorCalls(object sender, System.Timers.ElapsedEventArgs e)
         {
             try

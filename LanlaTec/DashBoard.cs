@@ -1225,8 +1225,7 @@ namespace LanlaTec
 
         /// <summary>
         /// The first tick comes after the designer's 5000 ms. Every later tick comes 10 s apart. A
-        /// new registration is forced once the last successful one is more than 30 old, in whatever
-        /// unit GetDurationSinceLastEpoch returns.
+        /// new registration is forced once the last successful one is more than 30 s old.
         /// </summary>
         private void timer1_Tick(object sender, EventArgs e)
         {

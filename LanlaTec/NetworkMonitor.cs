@@ -118,7 +118,7 @@ namespace LanlaTec
 
                     var props = iface.GetIPProperties();
 
-                    // 1️⃣ Check IPv4 — ignore APIPA (169.254.x.x)
+                    // Check IPv4 — ignore APIPA (169.254.x.x)
                     bool hasValidIPv4 = false;
                     foreach (var ipInfo in props.UnicastAddresses)
                     {
@@ -129,7 +129,7 @@ namespace LanlaTec
                             byte[] bytes = ip.GetAddressBytes();
                             // 169.254.x.x addresses are self-assigned when no DHCP answer arrives,
                             // so they do not show real connectivity.
-                            if (!(bytes[0] == 169 && bytes[1] == 254)) // 🚫 skip APIPA
+                            if (!(bytes[0] == 169 && bytes[1] == 254))
                             {
                                 hasValidIPv4 = true;
                                 break;
@@ -140,7 +140,7 @@ namespace LanlaTec
                     if (!hasValidIPv4)
                         continue;
 
-                    // 2️⃣ Check for a valid IPv4 default gateway (ignore APIPA)
+                    // Check for a valid IPv4 default gateway (ignore APIPA)
                     bool hasGateway = false;
                     foreach (var gateway in props.GatewayAddresses)
                     {
@@ -160,7 +160,7 @@ namespace LanlaTec
                     if (!hasGateway)
                         continue;
 
-                    // ✅ All checks passed → network is active
+                    // All checks passed: the network is active
 
                     return true;
                 }
